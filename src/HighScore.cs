@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// Shows the saved high score once, when the object starts.
+/// </summary>
+public class HighScore : MonoBehaviour 
+{
+	// Use this for initialization
+	void Start () 
+	{
+		guiText.text = PlayerPrefs.GetInt("HighScore").ToString();
+    }
+	
+	// Update is called once per frame
+	void Update () 
+	{
+
+	}
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+/// <summary>
+/// Panel wrapper that starts hidden.
+/// </summary>
+public class Quit : MonoBehaviour 
+{
+	public GameObject Content;
+
+	// Use this for initialization
+	void Start () 
+	{
+		HideQuit();
+	}
+	
+	public void SetQuit()
+	{
+		Content.SetActive(true);
+	}
+	
+	public void HideQuit()
+	{
+		Content.SetActive(false);
+	}
+}
