@@ -12,11 +12,11 @@ public class SoundButtonBehaviour : ButtonsBehaviour
 		switch (PlayerPrefs.GetString("Sound"))
 		{
 			case "yes":
-			AudioListener.pause = false;
+			AudioListener.pause = true;
 			PlayerPrefs.SetString("Sound", "no");
 			break;
 			case "no": 
-			AudioListener.pause = true;
+			AudioListener.pause = false;
 			PlayerPrefs.SetString("Sound", "yes");
 			break;
 		}
