@@ -10,8 +10,9 @@ public class AutoTransform : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		// Base size is the display resolution times 100, then scaled by the ratio below.
-		_textureScale = new Vector3(Screen.currentResolution.width * 100, Screen.currentResolution.height * 100);
+		// Base size is the display resolution, then divided by the ratio below, which GUI.matrix
+		// multiplies back, so the background fills the screen.
+		_textureScale = new Vector3(Screen.currentResolution.width, Screen.currentResolution.height);
 		
 		// Reference layout of 578 by 1024; with a 1080 by 1920 screen rx is about 1.87 and ry
 		// 1.875.
@@ -20,7 +21,7 @@ public class AutoTransform : MonoBehaviour
 		rx = Screen.width / fixedWidth;
         ry = Screen.height / fixedHeight;
 		
-		_textureScale = new Vector3(_textureScale.x * rx, _textureScale.y * ry);
+		_textureScale = new Vector3(_textureScale.x / rx, _textureScale.y / ry);
     }
 	
 	// Update is called once per frame

@@ -16,8 +16,8 @@ public class SoundBehaviour : MonoBehaviour
 	void Start () 
 	{
 		SoundManager = true;
-		S1 = SoundEna;
-		S2 = SoundDes;	
+		SoundEna = S1;
+		SoundDes = S2;	
 	}
 	
 	public void SetSound()

@@ -86,7 +86,7 @@ public class GameTests
         Assert.True(Scene.Music.enabled);
         Assert.Equal("7", Shown("BestScore").GetComponent<GUIText>().text);
         Assert.Contains("label at (10, 10, 100, 100): 1080x1920 | 1.8685122x1.875", Player.View());
-        Assert.Contains("drawn Background", Player.View());
+        Assert.Contains("drawn Background at (0, 0, 578, 1024)", Player.View());
         Assert.Contains("log: 1080", log.ToString());
         Assert.True(Input.gyro.enabled);
     }
