@@ -36,7 +36,7 @@ public class Scenario : MonoBehaviour
 		var objects = FindObjectsOfType(typeof(GameObject)) as GameObject[];
 		foreach (GameObject obj in objects)
 		{
-			if (obj.gameObject.GetComponent<AnimalsBehaviour>() != null || obj.gameObject.GetComponent<SpawnController>() != null)
+			if (obj.GetComponent<AnimalsBehaviour>() != null || obj.GetComponent<SpawnController>() != null)
 				obj.SetActive(false);
 		}
 	}
