@@ -79,7 +79,7 @@ public abstract class AnimalsBehaviour : MonoBehaviour
 			{
 				var ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
 				
-				var hit = new RaycastHit();
+				RaycastHit hit;
 				// Ray length 10 limits hits to colliders within 10 units of the camera.
 				if (Physics.Raycast(ray, out hit,10)) 
 				{
