@@ -30,11 +30,11 @@ public abstract class ButtonsBehaviour : MonoBehaviour
 	private void VerifyTouch()
 	{
 		// HitTest runs only when a touch has just begun.
-		bool b = Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began 
+		bool hit = Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began 
 			? guiTexture.HitTest(Input.GetTouch(0).position) 
 				: false;
         
-		if (b)
+		if (hit)
 		{
 			if (this.gameObject.tag == "Sound")
 			{
