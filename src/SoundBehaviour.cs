@@ -10,12 +10,12 @@ public class SoundBehaviour : MonoBehaviour
 	public Texture2D S2;
 	public static Texture2D SoundEna;
 	public static Texture2D SoundDes;
-	private bool SoundManager;
+	private bool _muted;
 
 	// Use this for initialization
 	void Start () 
 	{
-		SoundManager = true;
+		_muted = true;
 		SoundEna = S1;
 		SoundDes = S2;	
 	}
@@ -25,17 +25,17 @@ public class SoundBehaviour : MonoBehaviour
 		var textures = FindObjectsOfType(typeof(GUITexture)) as GUITexture[];
 		var texture = textures.FirstOrDefault(x => x.tag == "Sound");
 		
-		// SoundManager starts true, so the first call unmutes and shows SoundDes.
-		if (SoundManager) 
+		// _muted starts true, so the first call unmutes and shows SoundDes.
+		if (_muted) 
 		{
 			audio.mute = false;
-			SoundManager = false;
+			_muted = false;
 			texture.texture = SoundDes;
 		}
 		else 
 		{
 			audio.mute = true;
-			SoundManager = true;
+			_muted = true;
 			texture.texture = SoundEna;
 		}
 	}
